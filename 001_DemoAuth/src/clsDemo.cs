@@ -60,7 +60,7 @@ namespace DemoAuth
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.DefaultConnectionLimit = 9999;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
-                    string ekycURL = "http://203.0.113.10:8080/api/aua/demo/pi";
+                    string ekycURL = ConfigurationManager.AppSettings["AuaUrl"] + "/api/aua/demo/pi";
                     WebRequest request = WebRequest.Create(ekycURL);
                     request.Method = "POST";
                     request.ContentType = "application/xml";

@@ -39,7 +39,7 @@ namespace testWindows
         }
 
         string RD_URL = "http://127.0.0.1:11100/rd/capture";
-        string AUTH_URL = "http://203.0.113.10:8080/api/aua/bio/auth";
+        string AUTH_URL = System.Configuration.ConfigurationManager.AppSettings["AuaUrl"] + "/api/aua/bio/auth";
 
         eAuthPRILARIO.ServerInterface service = new eAuthPRILARIO.ServerInterface();
         List<eAuthPRILARIO.clsRDs> lstRds = new List<eAuthPRILARIO.clsRDs>();
@@ -593,7 +593,7 @@ namespace testWindows
                 System.Net.ServicePointManager.DefaultConnectionLimit = 9999;
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls12;
 
-                string urlString1 = "http://203.0.113.10:8080/api/aua/bio/auth";
+                string urlString1 = AUTH_URL;
 
                 request = WebRequest.Create(urlString1);
 
@@ -915,7 +915,7 @@ namespace testWindows
         {
             using (HttpClient client = new HttpClient())
             {
-                return await client.GetStringAsync("https://api.ipify.org");
+                return await client.GetStringAsync(System.Configuration.ConfigurationManager.AppSettings["PublicIpUrl"]);
             }
         }
 

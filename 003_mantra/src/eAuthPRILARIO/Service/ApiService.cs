@@ -1,6 +1,7 @@
 using eAuthPRILARIO.Model;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -16,10 +17,10 @@ namespace eAuthPRILARIO.Service
     /// </summary>
     public class ApiService
     {
-        string tokenUrl = "https://portal.example/api/token/createtoken";
-        string Url = "https://portal.example/api/EAuth";
+        string tokenUrl = ConfigurationManager.AppSettings["PortalUrl"] + "/api/token/createtoken";
+        string Url = ConfigurationManager.AppSettings["PortalUrl"] + "/api/EAuth";
 
-        string WelvizoUrl = "https://gatepass.example";
+        string WelvizoUrl = ConfigurationManager.AppSettings["WelvizoUrl"];
 
         /// <summary>
         /// Returns only the access token. A body that is not token JSON, or one with a null
