@@ -3,7 +3,7 @@
 set -e -o pipefail
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
-dotnet build Security.slnx -nologo -v q
+dotnet build Security.slnx -nologo -v q -clp:ErrorsOnly
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd tests/bin/Debug/net48
 xvfb-run -a mono "$runner" Tests.dll | tee xunit.out

@@ -766,6 +766,7 @@ namespace testWindows
             lblIpaddress.Text = await GetPublicIP();
            
             getMSPCrop();
+            checkMandiForOTP();
 
             comboAuthType.SelectedIndex = 0;
 
