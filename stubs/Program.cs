@@ -1,5 +1,6 @@
 // Stand-ins for the servers and the device that the programs talk to, all on 127.0.0.1:
 // port 8080: the portal API, the gate-pass API, the public-IP service and the AUA server;
+// port 1433: SQL Server (SqlServer.cs);
 // port 11100: the RD service of a fingerprint device, or of an iris device when started with `Iris`
 // (`none`: no device). Their data, from data.json beside this file, lives in memory.
 using System;
@@ -34,6 +35,7 @@ namespace Stubs
             PortalApi portal = new PortalApi(data);
             AuaServer aua = new AuaServer(data);
             Serve("http://127.0.0.1:8080/", (request, body) => request.Url.AbsolutePath.StartsWith("/api/aua/") ? aua.Handle(request, body) : portal.Handle(request, body));
+            new SqlServer().Start();
             string modality = args.Length > 0 ? args[0] : "Finger";
             if (modality != "none")
                 Serve("http://127.0.0.1:11100/", new RdService(modality).Handle);

@@ -39,7 +39,7 @@ namespace Stubs
                     XElement opts = XDocument.Parse(body).Root.Element("Opts");
                     string fCount = (string)opts.Attribute("fCount") ?? "0", iCount = (string)opts.Attribute("iCount") ?? "0";
                     if ((modality == "Finger" ? iCount : fCount) != "0")
-                        return Reply.Xml("<PidData><Resp errCode=\"720\" errInfo=\"This is a " + modality + " device\" /></PidData>");
+                        return Reply.Xml("<PidData><Resp errCode=\"720\" errInfo=\"Wrong modality for this " + modality + " device\" /></PidData>");
                     return Reply.Xml("<PidData><Resp errCode=\"0\" errInfo=\"Capture Success\" fCount=\"" + fCount + "\" fType=\"" + (string)opts.Attribute("fType") + "\" iCount=\"" + iCount
                         + "\" iType=\"" + (string)opts.Attribute("iType") + "\" pCount=\"0\" nmPoints=\"42\" qScore=\"80\" />" + DeviceInfo
                         + "<Skey ci=\"20461208\">" + RandomBase64(256) + "</Skey><Hmac>" + RandomBase64(48) + "</Hmac><Data type=\"X\">" + RandomBase64(512) + "</Data></PidData>");

@@ -188,7 +188,7 @@ public class TestWindowsJobTests
         PidData pidData = (PidData)xmlUtils.Deserialize(typeof(PidData), Capture("0", "1"));
 
         Assert.NotEqual("0", pidData.resp.errCode);
-        Assert.Equal("This is a Finger device", pidData.resp.errInfo);
+        Assert.Equal("Wrong modality for this Finger device", pidData.resp.errInfo);
     }
 
     [Fact]

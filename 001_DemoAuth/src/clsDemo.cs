@@ -40,7 +40,7 @@ namespace DemoAuth
 
                 if (authelementOutput.GetErr() == true)
                 {
-                    strResult = authelementOutput.GetErrInfo();
+                    strResult1 = authelementOutput.GetErrInfo();
                 }
 
                 else
