@@ -77,9 +77,10 @@ namespace Stubs
                 case "SaveWelvizoAuthResponse":
                     bool known = data["gatePasses"].Any(g => (string)g["GatePassID"] == form["GatePassID"]);
                     if (known)
+                    {
                         outcomes[form["GatePassID"]] = form;
-                    if (known)
                         Console.WriteLine("gate pass " + form["GatePassID"] + " outcome: " + form["Success"] + " " + form["Result"] + form["ResponseMsg"]);
+                    }
                     return Reply.Json(new { success = known, message = known ? "Saved" : "Unknown gate pass" });
             }
             return Reply.Json(new { success = false, message = "Not found" }, 404);

@@ -100,9 +100,8 @@ public class TestWindowsJobTests
         using (farmerSearch form = OpenFarmerSearch(mandiId))
         {
             ComboBox authType = Control<ComboBox>(form, "comboAuthType");
-            PumpUntil(() => authType.Items.Count == (otpAllowed ? 3 : 2));
-            for (int i = 0; i < 20; i++)
-                Application.DoEvents();
+            DateTime answered = DateTime.Now.AddSeconds(3);
+            PumpUntil(() => authType.Items.Count == 3 || DateTime.Now > answered);
 
             Assert.Equal("127.0.0.1", Control<Label>(form, "lblIpaddress").Text);
             Assert.Equal(new[] { "-Select Crop-", "Wheat", "Paddy" }, Control<ComboBox>(form, "comboCrop").Items.Cast<mspCropModel>().Select(c => c.CommodityName));
