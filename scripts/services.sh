@@ -8,6 +8,6 @@ pids="$pids $!"
 nginx -c "$PWD/scripts/nginx.conf" &
 pids="$pids $!"
 trap 'kill $pids' EXIT
-for port in 8080 1433 9000 8081; do
+for port in 8443 1433 9000 8081; do
   for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 done

@@ -1,16 +1,19 @@
 // Stand-ins for the servers and the device that the programs talk to, all on 127.0.0.1:
-// port 8080: the portal API, the gate-pass API, the public-IP service and the AUA server;
+// port 8443 (HTTPS, certificate https.pfx): the portal API, the gate-pass API, the public-IP service
+// and the AUA server;
 // port 1433: SQL Server (SqlServer.cs);
 // port 11100: the RD service of a fingerprint device, or of an iris device when started with `Iris`
 // (`none`: no device). Their data, from data.json beside this file, lives in memory.
 using System;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Mono.Security.Interface;
 
 namespace Stubs
 {
@@ -34,7 +37,7 @@ namespace Stubs
             JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
             PortalApi portal = new PortalApi(data);
             AuaServer aua = new AuaServer(data);
-            Serve("http://127.0.0.1:8080/", (request, body) => request.Url.AbsolutePath.StartsWith("/api/aua/") ? aua.Handle(request, body) : portal.Handle(request, body));
+            Serve("https://127.0.0.1:8443/", (request, body) => request.Url.AbsolutePath.StartsWith("/api/aua/") ? aua.Handle(request, body) : portal.Handle(request, body));
             new SqlServer().Start();
             string modality = args.Length > 0 ? args[0] : "Finger";
             if (modality != "none")
@@ -45,7 +48,9 @@ namespace Stubs
 
         static void Serve(string prefix, Func<HttpListenerRequest, string, Reply> handler)
         {
-            HttpListener listener = new HttpListener();
+            HttpListener listener = prefix.StartsWith("https:")
+                ? MonoTlsProviderFactory.CreateHttpListener(new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "https.pfx"), ""))
+                : new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
             Task.Run(async () =>

@@ -59,7 +59,7 @@ public class DemoAuthTests
         Directory.CreateDirectory(Path.Combine(site, "bin"));
         foreach (string file in Directory.GetFiles(Site, "*", SearchOption.AllDirectories))
             File.Copy(file, site + file.Substring(Site.Length), true);
-        File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(Site, "Web.config")).Replace("http://127.0.0.1:8080", "http://127.0.0.1:9"));
+        File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(Site, "Web.config")).Replace("https://127.0.0.1:8443", "https://127.0.0.1:9"));
 
         Assert.Equal("562", Host(site).CheckUIDWithName("111122223333", "Ram Singh"));
         Assert.DoesNotMatch("@AadharNo='111122223333'", Log());

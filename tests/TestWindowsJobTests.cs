@@ -204,6 +204,7 @@ public class TestWindowsJobTests
             Control<TextBox>(form, "txtuid").Text = "345678901235";
             string no = service.Post(authUrl, "POST", form.readxmlForIris(pidData), ref err);
 
+            Assert.StartsWith("https://", authUrl);
             Assert.Matches("<auth status=\"y\"", yes);
             Assert.Matches("<auth status=\"n\".*<message>.+</message><error>998</error>", no);
         }
