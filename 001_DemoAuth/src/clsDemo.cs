@@ -68,7 +68,7 @@ namespace DemoAuth
                     se.WriteLine(reqXml);
                     se.Close();
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
                         XDocument doc = XDocument.Load(response.GetResponseStream());
