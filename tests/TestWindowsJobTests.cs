@@ -16,7 +16,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The jobs of testWindows against the stand-ins that scripts/test.sh starts (stubs/data.json).
-public class TestWindowsJobTests
+public class TestWindowsJobTests : MarshalByRefObject
 {
     readonly ApiService api = new ApiService();
     readonly ServerInterface service = new ServerInterface();
@@ -55,6 +55,41 @@ public class TestWindowsJobTests
 
     static void Invoke(Form form, string handler) =>
         typeof(farmerSearch).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+    // Wheat, the farmer by his mobile, his first pending gate pass and Ram Singh, as the recorder picks them.
+    static void GetRecordAndProceed(farmerSearch form)
+    {
+        Control<ComboBox>(form, "comboCrop").SelectedIndex = 1;
+        Control<TextBox>(form, "search_textBox").Text = "9812300001";
+        Invoke(form, "GetRecord_Button_Click_1");
+        DataGridView gatePasses = Control<DataGridView>(form, "gridGatePass");
+        PumpUntil(() => gatePasses.Columns.Contains("Select"));
+        gatePasses.Rows[0].Cells["Select"].Value = true;
+        Control<ComboBox>(form, "representative_comboBox").SelectedIndex = 1;
+        Invoke(form, "btnproceed_Click");
+        PumpUntil(() => Control<TextBox>(form, "txtuid").Text != "");
+    }
+
+    // Pumps until the program has shown a modal box and done holds, answering each box as a user
+    // clicking it away, and returns their texts (Mono's message box keeps its text in msgbox_text).
+    static List<string> Answering(Func<bool> done)
+    {
+        List<string> shown = new List<string>();
+        using (Timer timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) ?? box.GetType().Name);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            PumpUntil(() => shown.Count > 0 && done());
+        }
+        return shown;
+    }
 
     string Capture(string fCount, string iCount)
     {
@@ -111,6 +146,38 @@ public class TestWindowsJobTests
     }
 
     [Fact]
+    public void FarmerSearchOpens_WithTheCropsWhenThePublicIpLookupFails()
+    {
+        string config = Path.Combine(Path.GetTempPath(), "testWindows-no-public-ip.config");
+        File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Replace("https://127.0.0.1:8443/ip", "https://127.0.0.1:9/ip"));
+        AppDomain domain = AppDomain.CreateDomain("no-public-ip", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+        try
+        {
+            TestWindowsJobTests tests = (TestWindowsJobTests)domain.CreateInstanceAndUnwrap(typeof(TestWindowsJobTests).Assembly.FullName, typeof(TestWindowsJobTests).FullName);
+            string[] shownAndCrops = tests.OpenFarmerSearchAnswering();
+
+            Assert.Equal(2, shownAndCrops.Length);
+            Assert.Equal("3", shownAndCrops[1]);
+        }
+        finally
+        {
+            AppDomain.Unload(domain);
+        }
+    }
+
+    // In the domain above: farmerSearch opened, each box answered; the boxes' texts and the number of crops.
+    public string[] OpenFarmerSearchAnswering()
+    {
+        SessionData.Token = Wait(api.GetToken());
+        using (farmerSearch form = new farmerSearch())
+        {
+            form.Show();
+            List<string> shown = Answering(() => Control<ComboBox>(form, "comboCrop").Items.Count > 0);
+            return shown.Concat(new[] { Control<ComboBox>(form, "comboCrop").Items.Count.ToString() }).ToArray();
+        }
+    }
+
+    [Fact]
     public void ConnectDevice_FindsTheDeviceAndReadsItsInfo()
     {
         using (farmerSearch form = OpenFarmerSearch())
@@ -137,24 +204,14 @@ public class TestWindowsJobTests
     {
         using (farmerSearch form = OpenFarmerSearch())
         {
-            Control<ComboBox>(form, "comboCrop").SelectedIndex = 1;
-            Control<TextBox>(form, "search_textBox").Text = "9812300001";
-            Invoke(form, "GetRecord_Button_Click_1");
-            DataGridView gatePasses = Control<DataGridView>(form, "gridGatePass");
-            PumpUntil(() => gatePasses.Columns.Contains("Select"));
+            GetRecordAndProceed(form);
 
             ComboBox representatives = Control<ComboBox>(form, "representative_comboBox");
             Assert.Equal("5001", SessionData.Farmerid);
             Assert.Equal(new[] { "-Select-", "Ram Singh", "Mohan Singh" }, representatives.Items.Cast<Representative>().Select(r => r.representativeName));
-            List<string> ids = gatePasses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["GatePassID"].Value.ToString()).ToList();
+            List<string> ids = Control<DataGridView>(form, "gridGatePass").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["GatePassID"].Value.ToString()).ToList();
             Assert.Contains("7001", ids);
             Assert.DoesNotContain("7003", ids);
-
-            gatePasses.Rows[0].Cells["Select"].Value = true;
-            representatives.SelectedIndex = 1;
-            Invoke(form, "btnproceed_Click");
-            PumpUntil(() => Control<TextBox>(form, "txtuid").Text != "");
-
             Assert.Equal("Ram Singh", Control<TextBox>(form, "textBox1").Text);
             Assert.Equal("234567890124", Control<TextBox>(form, "txtuid").Text);
             Assert.True(Control<Button>(form, "btnCapture").Enabled);
@@ -179,6 +236,22 @@ public class TestWindowsJobTests
         Assert.Equal(("0", "1"), (pidData.resp.errCode, pidData.resp.fCount));
         Assert.NotEmpty(pidData.data.value);
         Assert.StartsWith("REF", reference.Single().generatedReferenceNo);
+    }
+
+    [Fact]
+    public void Capture_WithNoReferenceNumberFromThePortalSaysSoAndKeepsTheFinalSubmitOff()
+    {
+        using (farmerSearch form = OpenFarmerSearch())
+        {
+            Invoke(form, "btnConnect_Click");
+            GetRecordAndProceed(form);
+            SessionData.Token = "not-a-token";
+            Invoke(form, "btnCapture_Click");
+            List<string> shown = Answering(() => Control<Button>(form, "btnCapture").Enabled);
+
+            Assert.Equal(new[] { "Error while generating Reference Number" }, shown);
+            Assert.False(Control<Button>(form, "button1").Enabled);
+        }
     }
 
     [Fact]

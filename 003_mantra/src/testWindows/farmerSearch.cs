@@ -242,7 +242,7 @@ namespace testWindows
             SessionData.Farmerid = "";
             string searchValue = search_textBox.Text.Trim();
 
-            string crop = comboCrop.SelectedValue.ToString().Trim();
+            string crop = (comboCrop.SelectedValue ?? "0").ToString().Trim();
             if (string.IsNullOrEmpty(searchValue))
             {
                 MessageBox.Show("Enter details in search field ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -498,30 +498,37 @@ namespace testWindows
 
                                 UI(async () =>
                                 {
-                                    var result = await api.InsertAuthRequest(_token, _Farmerid, _RepresentativeId, _RepresentativeName,
-                                        _Mandiid, _ActionRecoderID, _AuthenticationType, _gatepassId, _gatePassDateTime,
-                                        _gatepassWeight, _commodityID,_gatePassNo,_deviceID);
-
-                                    if (result != null)
+                                    try
                                     {
-                                        DataTable dt = ToDataTable(result);
-                                        eAuthPRILARIO.Model.SessionData.AuthId = dt.Rows[0]["newAuthId"].ToString();
-                                        MessageBox.Show("Fingure Captured Successfully with Reference No." + dt.Rows[0]["generatedReferenceNo"].ToString() + ". Proceed for final submission", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                        btnCapture.Enabled = false;
-                                        button1.Enabled = true;
-                                        SessionData.BiometricRefrenceNo = dt.Rows[0]["generatedReferenceNo"].ToString();
+                                        var result = await api.InsertAuthRequest(_token, _Farmerid, _RepresentativeId, _RepresentativeName,
+                                            _Mandiid, _ActionRecoderID, _AuthenticationType, _gatepassId, _gatePassDateTime,
+                                            _gatepassWeight, _commodityID,_gatePassNo,_deviceID);
+
+                                        if (result != null && result.Count > 0)
+                                        {
+                                            DataTable dt = ToDataTable(result);
+                                            eAuthPRILARIO.Model.SessionData.AuthId = dt.Rows[0]["newAuthId"].ToString();
+                                            MessageBox.Show("Fingure Captured Successfully with Reference No." + dt.Rows[0]["generatedReferenceNo"].ToString() + ". Proceed for final submission", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                            btnCapture.Enabled = false;
+                                            button1.Enabled = true;
+                                            SessionData.BiometricRefrenceNo = dt.Rows[0]["generatedReferenceNo"].ToString();
+
+
+                                        }
+                                        else
+                                        {
+                                            MessageBox.Show("Error while generating Reference Number");
+                                        }
 
 
                                     }
-                                    else
+                                    catch (Exception ex)
                                     {
-                                        MessageBox.Show("Error while generating Reference Number");
+                                        MessageBox.Show(ex.ToString());
                                     }
-
-
                                 });
 
-                                UI(() => { button1.Enabled = true; button1.Refresh(); });
+                                UI(() => { button1.Refresh(); });
 
 
                             }
@@ -607,127 +614,133 @@ namespace testWindows
                 dataStream.WriteLine(auth_xml);
                 dataStream.Close();
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var responseXml = XDocument.Load(response.GetResponseStream());
                     ApiService api = new ApiService();
                     UI(async () =>
                     {
-                        XDocument doc = XDocument.Parse(responseXml.ToString());
-
-                        string AuthResponse = responseXml.ToString();
-
-                        var root = doc.Element("authresponse");
-                        string ID = SessionData.AuthId;
-                        string status = root.Attribute("status")?.Value;
-                        string asaType = root.Element("asaType")?.Value;
-                        string TxnID = root.Element("auth")?.Attribute("txn")?.Value;
-                        string TransactionStatus = root.Element("auth")?.Attribute("status")?.Value;
-                        string message = "";
-                        if (TransactionStatus == "n")
-                            message = root.Element("message")?.Value;
-
-                        string errorCode = root.Element("error")?.Value;
-
-                        var result = await api.UpdateAuthResponse(token, ID, AuthResponse,
-                            TransactionStatus, TxnID, message, errorCode);
-
-                        if (result)
+                        try
                         {
+                            XDocument doc = XDocument.Parse(responseXml.ToString());
 
-                            if (TransactionStatus == "y")
+                            string AuthResponse = responseXml.ToString();
+
+                            var root = doc.Element("authresponse");
+                            string ID = SessionData.AuthId;
+                            string status = root.Attribute("status")?.Value;
+                            string asaType = root.Element("asaType")?.Value;
+                            string TxnID = root.Element("auth")?.Attribute("txn")?.Value;
+                            string TransactionStatus = root.Element("auth")?.Attribute("status")?.Value;
+                            string message = "";
+                            if (TransactionStatus == "n")
+                                message = root.Element("message")?.Value;
+
+                            string errorCode = root.Element("error")?.Value;
+
+                            var result = await api.UpdateAuthResponse(token, ID, AuthResponse,
+                                TransactionStatus, TxnID, message, errorCode);
+
+                            if (result)
                             {
-                                string GatePassID = SessionData.GatePassID;
-                                string FarmerID = SessionData.Farmerid;
-                                string BiometricRefrenceNo = SessionData.BiometricRefrenceNo;
-                                string BiometricType = comboAuthType.Text;
-                                string UpdatedByUserID = SessionData.ar_welvizoid;
-                                string Reprsentativename = textBox1.Text;
 
-                                WelvizoAuthAPIResponse res = await api.SaveAuthGatePass(GatePassID, FarmerID, BiometricRefrenceNo, BiometricType,UpdatedByUserID, SessionData.MandiId,Reprsentativename);
-
-                                  string success = res.success.ToString();
-                                  string message1 = "";
-                                if (!res.success)
+                                if (TransactionStatus == "y")
                                 {
-                                    message1 = res.message.ToString();
-                                }
-                                string GatePassNumber = "";
+                                    string GatePassID = SessionData.GatePassID;
+                                    string FarmerID = SessionData.Farmerid;
+                                    string BiometricRefrenceNo = SessionData.BiometricRefrenceNo;
+                                    string BiometricType = comboAuthType.Text;
+                                    string UpdatedByUserID = SessionData.ar_welvizoid;
+                                    string Reprsentativename = textBox1.Text;
+
+                                    WelvizoAuthAPIResponse res = await api.SaveAuthGatePass(GatePassID, FarmerID, BiometricRefrenceNo, BiometricType,UpdatedByUserID, SessionData.MandiId,Reprsentativename);
+
+                                      string success = res.success.ToString();
+                                      string message1 = "";
+                                    if (!res.success)
+                                    {
+                                        message1 = res.message.ToString();
+                                    }
+                                    string GatePassNumber = "";
                     
-                                string GateEntryTime = "";
-                                string BiometricDate = "";
-                                string BiometricRefrenceNo1 = "";
-                                string IsBiometricVerified = "";
-                                string BiometricType1 = "";
-                                string Result = "";
-                                if (res.responseData != null)
-                                {
-                                     ResponseData1 data1 = res.responseData;
-                                    GatePassNumber = data1.GatePassNumber;
-                                    GateEntryTime = data1.GateEntryTime;
-                                    IsBiometricVerified = data1.IsBiometricVerified.ToString();
-                                    BiometricDate = data1.BiometricDate;
-                                    BiometricRefrenceNo1 = data1.BiometricRefrenceNo;
-                                    BiometricType1 = data1.BiometricType;
-                                    Result = data1.Result;
-                                }
-                                else
-                                {
-                                    GatePassNumber = null;
-                                    GateEntryTime = null;
-                                    BiometricDate = null;
-                                    BiometricRefrenceNo1 = null;
-                                    IsBiometricVerified = null;
-                                    BiometricType1 = null;
-                                    Result = null;
-                                }
+                                    string GateEntryTime = "";
+                                    string BiometricDate = "";
+                                    string BiometricRefrenceNo1 = "";
+                                    string IsBiometricVerified = "";
+                                    string BiometricType1 = "";
+                                    string Result = "";
+                                    if (res.responseData != null)
+                                    {
+                                         ResponseData1 data1 = res.responseData;
+                                        GatePassNumber = data1.GatePassNumber;
+                                        GateEntryTime = data1.GateEntryTime;
+                                        IsBiometricVerified = data1.IsBiometricVerified.ToString();
+                                        BiometricDate = data1.BiometricDate;
+                                        BiometricRefrenceNo1 = data1.BiometricRefrenceNo;
+                                        BiometricType1 = data1.BiometricType;
+                                        Result = data1.Result;
+                                    }
+                                    else
+                                    {
+                                        GatePassNumber = null;
+                                        GateEntryTime = null;
+                                        BiometricDate = null;
+                                        BiometricRefrenceNo1 = null;
+                                        IsBiometricVerified = null;
+                                        BiometricType1 = null;
+                                        Result = null;
+                                    }
                                 
-                                var response1 = await api.SaveWelvizoAuthResponse(token, GatePassID, GatePassNumber,
-                                    FarmerID, GateEntryTime, BiometricDate, IsBiometricVerified, BiometricRefrenceNo1, BiometricType1,
-                                    success, Result,message1,Reprsentativename);
+                                    var response1 = await api.SaveWelvizoAuthResponse(token, GatePassID, GatePassNumber,
+                                        FarmerID, GateEntryTime, BiometricDate, IsBiometricVerified, BiometricRefrenceNo1, BiometricType1,
+                                        success, Result,message1,Reprsentativename);
 
-                                SessionData.ReprsentativeId = "";
-                                SessionData.RepresentativeName = "";
-                                SessionData.AuthId = "";
-                                representative_comboBox.SelectedIndex = 0;
-                                groupBox2.Visible = false;
+                                    SessionData.ReprsentativeId = "";
+                                    SessionData.RepresentativeName = "";
+                                    SessionData.AuthId = "";
+                                    representative_comboBox.SelectedIndex = 0;
+                                    groupBox2.Visible = false;
 
-                                if (res.success)
-                                {
-                                    MessageBox.Show(Result, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    if (res.success)
+                                    {
+                                        MessageBox.Show(Result, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    }
+                                    else
+                                    {
+                                        MessageBox.Show(message1, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    }
+
+                                    SessionData.ReprsentativeId = "";
+                                    SessionData.RepresentativeName = "";
+                                    SessionData.AuthId = "";
+                                    SessionData.Farmerid = "";
+                                    SessionData.GatePassID = "";
+                                    groupBox2.Visible = false;
+                                    representative_comboBox.DataSource = null;
+                                    gridFarmerDetail.DataSource = null;
+                                    search_textBox.Text = "";
+                                    gridGatePass.DataSource = null;
+
                                 }
                                 else
                                 {
-                                    MessageBox.Show(message1, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    MessageBox.Show(message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    btnCapture.Enabled = true;
+                                    button1.Enabled = false;
                                 }
-
-                                SessionData.ReprsentativeId = "";
-                                SessionData.RepresentativeName = "";
-                                SessionData.AuthId = "";
-                                SessionData.Farmerid = "";
-                                SessionData.GatePassID = "";
-                                groupBox2.Visible = false;
-                                representative_comboBox.DataSource = null;
-                                gridFarmerDetail.DataSource = null;
-                                search_textBox.Text = "";
-                                gridGatePass.DataSource = null;
 
                             }
                             else
                             {
-                                MessageBox.Show(message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                btnCapture.Enabled = true;
-                                button1.Enabled = false;
+                                MessageBox.Show("Error. Please Try Again");
                             }
 
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            MessageBox.Show("Error. Please Try Again");
+                            MessageBox.Show(ex.Message);
                         }
-
                     });
                 }
             }
@@ -763,7 +776,14 @@ namespace testWindows
         private async void farmerSearch_Load_1(object sender, EventArgs e)
         {
             CheckForIllegalCrossThreadCalls = false;
-            lblIpaddress.Text = await GetPublicIP();
+            try
+            {
+                lblIpaddress.Text = await GetPublicIP();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
            
             getMSPCrop();
             checkMandiForOTP();
