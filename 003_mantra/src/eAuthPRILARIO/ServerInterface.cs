@@ -22,6 +22,7 @@ namespace eAuthPRILARIO
                 HttpWebRequest myWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 myWebRequest.Method = verb;
                 myWebRequest.ContentType = "text/xml";
+                myWebRequest.Timeout = timeout * 1000;
 
                 using (StreamWriter streamWriter = new StreamWriter(myWebRequest.GetRequestStream())) { }
 
@@ -58,6 +59,7 @@ namespace eAuthPRILARIO
                 HttpWebRequest myWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 myWebRequest.Method = verb;
                 myWebRequest.ContentType = "text/xml";
+                myWebRequest.Timeout = timeout * 1000;
 
                 
                 // The writer must be disposed before GetResponse so the body is flushed and the

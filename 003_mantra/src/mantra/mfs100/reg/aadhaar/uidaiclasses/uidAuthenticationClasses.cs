@@ -320,7 +320,7 @@ namespace mantra.mfs100.reg.aadhaar.uidaiclasses
 
                 xmlDoc.Save(ms);
 
-                string buffer = Encoding.Default.GetString(ms.ToArray());
+                string buffer = Encoding.UTF8.GetString(ms.ToArray());
 
                 // Drops whatever the decoded text holds before the XML declaration. If there is no
                 // declaration, IndexOf returns -1, Substring throws, and the catch rethrows it.
