@@ -36,7 +36,4 @@ namespace eAuthPRILARIO.Response
         [DataMember(EmitDefaultValue = true), XmlElement(ElementName = "Version")]
         public List<RDVersion> rdVersion = null;
     }
-    class RDService1
-    {
-    }
 }
