@@ -231,7 +231,7 @@ public class TestWindowsJobTests : MarshalByRefObject
     {
         PidData pidData = (PidData)xmlUtils.Deserialize(typeof(PidData), Capture("1", "0"));
         string token = Wait(api.GetToken());
-        List<payload1> reference = Wait(api.InsertAuthRequest(token, "5001", "1", "Ram Singh", "101", "AR101", "Biometric", "7001", "2026-12-13 09:30", "25", "1", "GP-7001", "SN-FINGER-1001"));
+        List<eAuthPayload> reference = Wait(api.InsertAuthRequest(token, "5001", "1", "Ram Singh", "101", "AR101", "Biometric", "7001", "2026-12-13 09:30", "25", "1", "GP-7001", "SN-FINGER-1001"));
 
         Assert.Equal(("0", "1"), (pidData.resp.errCode, pidData.resp.fCount));
         Assert.NotEmpty(pidData.data.value);

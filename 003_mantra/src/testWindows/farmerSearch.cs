@@ -672,7 +672,7 @@ namespace testWindows
                                     string Result = "";
                                     if (res.responseData != null)
                                     {
-                                         ResponseData1 data1 = res.responseData;
+                                         AuthGatePassData data1 = res.responseData;
                                         GatePassNumber = data1.GatePassNumber;
                                         GateEntryTime = data1.GateEntryTime;
                                         IsBiometricVerified = data1.IsBiometricVerified.ToString();

@@ -46,7 +46,7 @@ namespace eAuthPRILARIO.Model
 
     }
 
-    public class payload1
+    public class eAuthPayload
     {
         [Newtonsoft.Json.JsonProperty("newAuthID")]
         public string newAuthID { get; set; }
@@ -96,8 +96,8 @@ namespace eAuthPRILARIO.Model
         public static string AuthId { get; set; }
         public static string IPAdress { get; set; }
         /// <summary>
-        /// Held as a string. ResData.GatePassID is also a string, but ResponseData1.GatePassID is
-        /// an int.
+        /// Held as a string. ResData.GatePassID is also a string, but AuthGatePassData.GatePassID
+        /// is an int.
         /// </summary>
         public static string GatePassID { get; set; }
         public static string BiometricRefrenceNo { get; set; }
@@ -187,10 +187,10 @@ namespace eAuthPRILARIO.Model
         public string message { get; set; }
 
         //Response of Biometric
-        public ResponseData1 responseData { get; set; }
+        public AuthGatePassData responseData { get; set; }
     }
 
-    public class ResponseData1
+    public class AuthGatePassData
     {
         /// <summary>
         /// Deserialized as an int. A missing key leaves 0, and a non-numeric string makes
@@ -245,7 +245,7 @@ namespace eAuthPRILARIO.Model
     {
         public bool success { get; set; }
         public string message { get; set; }
-        public List<payload1> payload { get; set; }
+        public List<eAuthPayload> payload { get; set; }
     }
 
     public class MSPCropResponse

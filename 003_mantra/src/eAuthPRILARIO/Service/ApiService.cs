@@ -213,7 +213,7 @@ namespace eAuthPRILARIO.Service
         /// The twelve form keys are sent exactly as spelled here, e.g. ActionRecoderID and
         /// gatepassId. Renaming a key changes what the server receives.
         /// </summary>
-        public async Task<List<payload1>> InsertAuthRequest(string token,string Farmerid, string RepresentativeId, string RepresentativeName, string Mandiid, string ActionRecoderID, string AuthenticationType,string gatepassId,string gatePassDateTime, string gatepassWeight, string commodityID, string gatePassNo, string deviceID)
+        public async Task<List<eAuthPayload>> InsertAuthRequest(string token,string Farmerid, string RepresentativeId, string RepresentativeName, string Mandiid, string ActionRecoderID, string AuthenticationType,string gatepassId,string gatePassDateTime, string gatepassWeight, string commodityID, string gatePassNo, string deviceID)
         {
             using (HttpClient client = new HttpClient())
             {

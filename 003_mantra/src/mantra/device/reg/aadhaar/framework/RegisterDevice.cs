@@ -68,14 +68,14 @@ namespace mantra.device.reg.aadhaar.framework
     public class AdditionalInfo
     {
         [XmlElement("Param")]
-        public List<Param1> Params;
+        public List<AdditionalInfoParam> Params;
     }
 
     /// <summary>
     /// Has the same name and value attributes as Param. Under AdditionalInfo it is read and written
     /// as Param elements, whatever the class is called.
     /// </summary>
-    public class Param1
+    public class AdditionalInfoParam
     {
         [XmlAttribute]
         public string name;
