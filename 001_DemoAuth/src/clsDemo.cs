@@ -24,7 +24,6 @@ namespace DemoAuth
         public string CheckUIDWithName(string uid, string name)
         {
             string strResult = "";
-            string strResult1 = "";
             string strResponseXml = "";
             string strStatus = "";
             string inputfile = HttpContext.Current.Server.MapPath("~/uidai_auth_prod.cer");
@@ -40,15 +39,14 @@ namespace DemoAuth
 
                 if (authelementOutput.GetErr() == true)
                 {
-                    strResult1 = authelementOutput.GetErrInfo();
+                    strResult = authelementOutput.GetErrInfo();
                 }
 
                 else
                 {
                     string SessionKey = authelementOutput.GetSessionKey();
                     string pidData = authelementOutput.GetPidData();
-                    string HMAC = authelementOutput.GetHmac().ToString();
-                    string mode = "X";
+                    string HMAC = authelementOutput.GetHmac();
 
                     string reqXml = "<authrequest uid=\"" + SecurityElement.Escape(uid.Trim()) + "\" " + "rc=\"Y\" tid=\"\" subaua=\"YOUR_SUBAUA_CODE\" ip=\"NA\" fdc=\"NA\" idc=\"NA\" udc=\"78-2B-CB-8D-93-F1\" lot=\"P\" lov=\"110002\">"
                        + "<Pi ms=\"E\" name=\"" + SecurityElement.Escape(name.Trim()) + "\" />"
@@ -72,7 +70,7 @@ namespace DemoAuth
                     if (response.StatusCode == HttpStatusCode.OK)
                     {
                         XDocument doc = XDocument.Load(response.GetResponseStream());
-                        strResponseXml = Convert.ToString(doc.ToString());
+                        strResponseXml = doc.ToString();
 
                         XmlDocument xml = new XmlDocument();
                         xml.LoadXml(strResponseXml);
@@ -105,20 +103,20 @@ namespace DemoAuth
                             param[6] = new SqlParameter("@ERROR", errInfo);
                             param[7] = new SqlParameter("@Flag", "Save");
                             ds1 = DBActions.ExecuteDataset(ConnString, CommandType.StoredProcedure, "SaveDemoAuthLog", param);
-                            strResult1 = ds1.Tables[0].Rows[0]["IsExists"].ToString();
+                            strResult = ds1.Tables[0].Rows[0]["IsExists"].ToString();
                         }
                         else if (strStatus == "500")
                         {
-                            strResult1 = "562";
+                            strResult = "562";
                         }
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                strResult1 = "562";
+                strResult = "562";
             }
-            return strResult1;
+            return strResult;
         }
     }
 }

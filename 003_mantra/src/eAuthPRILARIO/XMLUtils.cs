@@ -52,7 +52,6 @@ namespace eAuthPRILARIO
         /// </summary>
         public string Serialize(Type classType, Object obj, string ns2)
         {
-            string stringResult = null;
             XmlSerializer serialize = new XmlSerializer(classType);
             MemoryStream memoryStream = new MemoryStream();
             XmlSerializerNamespaces namespacess = new XmlSerializerNamespaces();
@@ -73,7 +72,6 @@ namespace eAuthPRILARIO
             {
                 serialize = null;
                 namespacess = null;
-                stringResult = null;
                 GC.Collect();
             }
         }

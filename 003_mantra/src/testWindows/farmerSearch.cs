@@ -146,7 +146,7 @@ namespace testWindows
                     cmbAVDM.SelectedIndex = 0;
                     groupBox1.Visible = true;
 
-                    int Id = Convert.ToInt32(cmbAVDM.SelectedIndex);
+                    int Id = cmbAVDM.SelectedIndex;
 
                     var device = lstRds.Find(n => n.id == Id);
 
@@ -399,7 +399,7 @@ namespace testWindows
             }
            
 
-            int Id = (int)cmbAVDM.SelectedIndex;
+            int Id = cmbAVDM.SelectedIndex;
             if (Id >= 0)
             {
 
@@ -491,7 +491,7 @@ namespace testWindows
                                 string _gatepassId = selectedRow.Cells["GatePassID"].Value?.ToString();
                                 string _gatePassNo = selectedRow.Cells["GatePassNumber"].Value?.ToString();
                                 string _gatePassDateTime = selectedRow.Cells["GateEntryTime"].Value?.ToString();
-                                string _gatepassWeight = selectedRow.Cells["GatePassQty"].Value?.ToString(); ;
+                                string _gatepassWeight = selectedRow.Cells["GatePassQty"].Value?.ToString();
                                 string _commodityID = comboCrop.SelectedValue.ToString();
                                 string _deviceID = eAuthPRILARIO.Model.SessionData.DeviceSrNo;
                                 eAuthPRILARIO.Model.SessionData.GatePassID = _gatepassId;
@@ -600,9 +600,7 @@ namespace testWindows
                 System.Net.ServicePointManager.DefaultConnectionLimit = 9999;
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls12;
 
-                string urlString1 = AUTH_URL;
-
-                request = WebRequest.Create(urlString1);
+                request = WebRequest.Create(AUTH_URL);
 
                 request.Method = "POST";
 
@@ -947,7 +945,7 @@ namespace testWindows
 
         private void cmbAVDM_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            int Id = Convert.ToInt32(cmbAVDM.SelectedIndex);
+            int Id = cmbAVDM.SelectedIndex;
 
             var device = lstRds.Find(n => n.id == Id);
             if (device == null)
